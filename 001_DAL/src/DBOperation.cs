@@ -55,6 +55,12 @@ namespace DAL
                     folderPath = @"E:\DataExtractor\JD\" + dbName + "DB\\";
                     result = CheckDbFolder(folderPath);
                 }
+                else
+                {
+                    // No drive letters (Mono on Linux): the same folders under the home folder.
+                    folderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "DataExtractor", "JD", dbName + "DB") + Path.DirectorySeparatorChar;
+                    result = CheckDbFolder(folderPath);
+                }
             }
             catch (Exception ex)
             {
@@ -122,7 +128,7 @@ namespace DAL
         /// </summary>
         private bool CreateDB(string dbFileName)
         {
-            using (SqlConnection con = new SqlConnection(string.Format(@"Data Source=(LocalDB)\v11.0;Initial Catalog=master;Integrated Security=True")))
+            using (SqlConnection con = new SqlConnection(string.Format(DALDataAccess.DBConnection, "master")))
             {
                 con.Open();
                 using (SqlCommand command = con.CreateCommand())
@@ -145,7 +151,7 @@ namespace DAL
             DataSet localInstances = new DataSet();
             try
             {
-                using (SqlConnection con = new SqlConnection(string.Format(@"Data Source=(localdb)\v11.0;Initial Catalog=master;Integrated Security=True")))
+                using (SqlConnection con = new SqlConnection(string.Format(DALDataAccess.DBConnection, "master")))
                 {
                     using (SqlCommand command = con.CreateCommand())
                     {
@@ -181,7 +187,7 @@ namespace DAL
                 // "D:\Bak\JDDB_" plus the stamp plus ".bak". The seconds in the stamp keep
                 // repeated backups apart.
                 string fName = string.Format(bakPath + "JDDB_{0}", DateTime.Now.ToString("ddMMyy_HHmmss") + ".bak");
-                using (SqlConnection con = new SqlConnection(string.Format(@"Data Source=(localdb)\v11.0;Initial Catalog={0};Integrated Security=True", dbName)))
+                using (SqlConnection con = new SqlConnection(string.Format(DALDataAccess.DBConnection, dbName)))
                 {
                     con.Open();
                     using (SqlCommand command = new SqlCommand("BACKUP DATABASE " + dbName + " TO disk = @BackupFile", con))
@@ -212,7 +218,7 @@ namespace DAL
                                                 RESTORE DATABASE ""{0}"" FROM DISK=@BackupFile WITH REPLACE;
                                                 ALTER DATABASE ""{0}"" SET MULTI_USER;";
                 sql = string.Format(sql, dbName);
-                using (SqlConnection con = new SqlConnection(string.Format(@"Data Source=(localdb)\v11.0;Initial Catalog=master;Integrated Security=True")))
+                using (SqlConnection con = new SqlConnection(string.Format(DALDataAccess.DBConnection, "master")))
                 {
                     con.Open();
                     using (SqlCommand command = new SqlCommand(sql, con))
@@ -500,7 +506,7 @@ namespace DAL
         {
             // The connection targets the application database, so it must already exist. Every
             // query here is sent as one batch on its own connection.
-            using (SqlConnection con = new SqlConnection(string.Format(@"Data Source=(localdb)\v11.0;Initial Catalog=" + dbName.Trim() + ";Integrated Security=True")))
+            using (SqlConnection con = new SqlConnection(string.Format(DALDataAccess.DBConnection, dbName.Trim())))
             {
                 using (SqlCommand command = new SqlCommand(query))
                 {

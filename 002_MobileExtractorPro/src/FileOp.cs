@@ -36,6 +36,10 @@ namespace MobileExtractorPro
                     {
                         returnStr = "E:\\ExtractedData\\DB\\" + xmlFName;
                     }
+                    else
+                    {
+                        returnStr = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "ExtractedData", "DB", xmlFName);
+                    }
                     break;
                 case "XMLFolderPath":
                     if ("C:\\" == (Path.GetPathRoot("C:\\")))
@@ -44,6 +48,8 @@ namespace MobileExtractorPro
                         returnStr = "D:\\ExtractedData\\DB\\";
                     else if ("E:\\" == (Path.GetPathRoot("E:\\")))
                         returnStr = "E:\\ExtractedData\\DB\\";
+                    else
+                        returnStr = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "ExtractedData", "DB") + Path.DirectorySeparatorChar;
                     break;
                 case "ExcelFolderPath":
                     if ("C:\\" == (Path.GetPathRoot("C:\\")))
@@ -57,6 +63,10 @@ namespace MobileExtractorPro
                     else if ("E:\\" == (Path.GetPathRoot("E:\\")))
                     {
                         returnStr = "E:\\ExtractedData\\MobileExtractor\\";
+                    }
+                    else
+                    {
+                        returnStr = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "ExtractedData", "MobileExtractor") + Path.DirectorySeparatorChar;
                     }
                     if (!Directory.Exists(returnStr))
                     {

@@ -1,7 +1,7 @@
 /*
  * Lets the user activate with a registered email. Activate trims the text, passes it to
  * FileOp.Registration and, on "GREEN", shows the main form and hides this one. Every other status
- * maps to a message, and most of them append a value read from the colK element of the XML file
+ * maps to a message, and most of them append a value read from the ColK element of the XML file
  * named by GetFilePath("XMLFilePath") and passed through Decrypt. Closing this form exits the
  * whole application.
  */
@@ -54,7 +54,7 @@ namespace MobileExtractorPro
                     return;
                 }
                 // The XML file is loaded only for non-GREEN outcomes; if it cannot be loaded or
-                // colK is absent, the exception lands in the catch below, which shows a message
+                // ColK is absent, the exception lands in the catch below, which shows a message
                 // without a number.
                 DALDataAccess da = new DALDataAccess();
                 XElement bal = XElement.Load(fo.GetFilePath("XMLFilePath"));
@@ -64,7 +64,7 @@ namespace MobileExtractorPro
                 switch (status)
                 {
                     case "ERROR":
-                        num = Convert.ToString(da.Decrypt(Convert.ToString(bal.Element("colK").Value)));
+                        num = Convert.ToString(da.Decrypt(Convert.ToString(bal.Element("ColK").Value)));
                         MetroMessageBox.Show(this,"Please try again. Any help or assistance please call on " + num, "Error",
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                         // Every failure branch sets Enabled back to true so the user can try
@@ -72,26 +72,26 @@ namespace MobileExtractorPro
                         mBtnActivate.Enabled = true;
                         break;
                     case "PCCHANGED":
-                        num = Convert.ToString(da.Decrypt(Convert.ToString(bal.Element("colK").Value)));
+                        num = Convert.ToString(da.Decrypt(Convert.ToString(bal.Element("ColK").Value)));
                         MetroMessageBox.Show(this,
                             "You changed your computer. Any help or assistance please call on " + num, "Message",
                             MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         mBtnActivate.Enabled = true;
                         break;
                     case "INACTIVE":
-                        num = Convert.ToString(da.Decrypt(Convert.ToString(bal.Element("colK").Value)));
+                        num = Convert.ToString(da.Decrypt(Convert.ToString(bal.Element("ColK").Value)));
                         MetroMessageBox.Show(this,"Please call on " + num + " for activation.", "Message",
                             MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         mBtnActivate.Enabled = true;
                         break;
                     case "EXPIRED":
-                        num = Convert.ToString(da.Decrypt(Convert.ToString(bal.Element("colK").Value)));
+                        num = Convert.ToString(da.Decrypt(Convert.ToString(bal.Element("ColK").Value)));
                         MetroMessageBox.Show(this,
                             "Please renew your software. Any help or assistance please call on " + num, "Message",
                             MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         mBtnActivate.Enabled = true;
                         break;
-                    // The only case that never reads colK, so its message appears even when that
+                    // The only case that never reads ColK, so its message appears even when that
                     // element is absent.
                     case "NOTFOUND":
                         MetroMessageBox.Show(this,
@@ -100,14 +100,14 @@ namespace MobileExtractorPro
                         mBtnActivate.Enabled = true;
                         break;
                     case "VERSION":
-                        num = Convert.ToString(da.Decrypt(Convert.ToString(bal.Element("colK").Value)));
+                        num = Convert.ToString(da.Decrypt(Convert.ToString(bal.Element("ColK").Value)));
                         MetroMessageBox.Show(this,
                             "You are using older version. Please update to newer version. Any help or assistance please call on " +
                             num, "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         mBtnActivate.Enabled = true;
                         break;
                     default:
-                        num = Convert.ToString(da.Decrypt(Convert.ToString(bal.Element("colK").Value)));
+                        num = Convert.ToString(da.Decrypt(Convert.ToString(bal.Element("ColK").Value)));
                         MetroMessageBox.Show(this,"Something wrong. Any help or assistance please call on " + num, "Error",
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                         mBtnActivate.Enabled = true;

@@ -239,16 +239,16 @@ namespace MobileExtractorPro
         #endregion
 
         public MetroFramework.Components.MetroStyleManager metroStyleManager1;
-        private MetroFramework.Controls.MetroLabel metroLabel4;
+        protected MetroFramework.Controls.MetroLabel metroLabel4;
         private MetroFramework.Controls.MetroCheckBox chkRemoveDuplicate;
         private MetroFramework.Controls.MetroComboBox cmbSeprator;
         private MetroFramework.Controls.MetroButton mBtnReset;
         private MetroFramework.Controls.MetroLabel metroLabel3;
         private MetroFramework.Controls.MetroButton mBtnStart;
         private MetroFramework.Controls.MetroButton btnCopyMobile;
-        private MetroFramework.Controls.MetroPanel metroPanel1;
+        protected MetroFramework.Controls.MetroPanel metroPanel1;
         private MetroFramework.Controls.MetroTextBox txtMobileNoOutput;
-        private MetroFramework.Controls.MetroTextBox txtInput;
+        protected MetroFramework.Controls.MetroTextBox txtInput;
         private MetroFramework.Controls.MetroLabel lblEmailId;
     }
 }

@@ -11,6 +11,7 @@ using MetroFramework.Controls;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace MobileExtractorPro
@@ -22,7 +23,7 @@ namespace MobileExtractorPro
         List<string> lstSeprator = new List<string>();
         /// <summary>
         /// Filled by ExtractMobile and read by Seprator; it is emptied only by Reset. Numbers are
-        /// kept in input order, duplicates included.
+        /// kept in input order; with Remove Duplicate checked, each only once, at its first place.
         /// </summary>
         List<string> lstMobiles = new List<string>();
         #endregion
@@ -51,7 +52,7 @@ namespace MobileExtractorPro
                 // Strips plus, space, dash and brackets first so "+91 98765-43210" becomes the
                 // single run "919876543210". Splitting on non-digits then gives the digit runs;
                 // empty runs at either end have length 0 and match no case below.
-                string[] values = System.Text.RegularExpressions.Regex.Split(txtInput.Text.Replace(" ", "").Replace("&nbsp;", "").Replace("+", "").Replace(" ", "").Replace("-", "").Replace("(", "").Replace(")", ""), @"\D+");
+                string[] values = System.Text.RegularExpressions.Regex.Split(GetInputText().Replace(" ", "").Replace("&nbsp;", "").Replace("+", "").Replace(" ", "").Replace("-", "").Replace("(", "").Replace(")", ""), @"\D+");
                 if (values.Length > 0)
                 {
                     foreach (var s in values)
@@ -84,11 +85,20 @@ namespace MobileExtractorPro
                         {
                         }
                     }
+                    if (chkRemoveDuplicate.Checked)
+                        lstMobiles = lstMobiles.Distinct().ToList();
                 }
             }
             catch
             {
             }
+        }
+        /// <summary>
+        /// The text that ExtractMobile searches: here the input box itself.
+        /// </summary>
+        protected virtual string GetInputText()
+        {
+            return txtInput.Text;
         }
         //Create the output as per seprator
         private void Seprator()
