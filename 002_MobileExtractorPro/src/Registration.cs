@@ -131,7 +131,10 @@ namespace MobileExtractorPro
         /// </summary>
         private void Registration_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Application.Exit();
+            // Application.Exit raises FormClosing again; Mono has no guard against that, so the
+            // second, ApplicationExitCall, round does not call it again.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
         }
     }
 }

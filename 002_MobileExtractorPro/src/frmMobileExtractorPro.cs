@@ -147,7 +147,10 @@ namespace MobileExtractorPro
         private void frmEmailExtractor_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing this form ends the whole application.
-            Application.Exit();
+            // Application.Exit raises FormClosing again; Mono has no guard against that, so the
+            // second, ApplicationExitCall, round does not call it again.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
         }
 
         private void mtOutputFolder_Click(object sender, EventArgs e)
