@@ -7,12 +7,11 @@ namespace MobileExtractorPro
         private void InitializeComponent()
         {
             this.btnBrowse = new MetroFramework.Controls.MetroButton();
-            this.metroPanel1.SuspendLayout();
             this.SuspendLayout();
             // 
             // btnBrowse
             // 
-            this.btnBrowse.Location = new System.Drawing.Point(670, 9);
+            this.btnBrowse.Location = new System.Drawing.Point(330, 4);
             this.btnBrowse.Name = "btnBrowse";
             this.btnBrowse.Size = new System.Drawing.Size(75, 28);
             this.btnBrowse.TabIndex = 4;
@@ -21,18 +20,14 @@ namespace MobileExtractorPro
             this.btnBrowse.UseStyleColors = true;
             this.btnBrowse.Click += new System.EventHandler(this.btnBrowse_Click);
             // 
-            // metroPanel1
-            // 
-            this.metroPanel1.Controls.Add(this.btnBrowse);
-            // 
             // metroLabel4
             // 
             this.metroLabel4.Text = "Input Files (one path a line)";
             // 
             // ucFromFiles
             // 
+            this.Controls.Add(this.btnBrowse);
             this.Name = "ucFromFiles";
-            this.metroPanel1.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -246,7 +246,7 @@ namespace MobileExtractorPro
         private MetroFramework.Controls.MetroLabel metroLabel3;
         private MetroFramework.Controls.MetroButton mBtnStart;
         private MetroFramework.Controls.MetroButton btnCopyMobile;
-        protected MetroFramework.Controls.MetroPanel metroPanel1;
+        private MetroFramework.Controls.MetroPanel metroPanel1;
         private MetroFramework.Controls.MetroTextBox txtMobileNoOutput;
         protected MetroFramework.Controls.MetroTextBox txtInput;
         private MetroFramework.Controls.MetroLabel lblEmailId;
