@@ -155,9 +155,10 @@ namespace MobileExtractorPro.Tests
             using (Site site = new Site())
             {
                 site.Pages["/"] = "Home 9876543210 <a href=\"/contact\">c</a> <a href='/contact'>again</a> <a href=\"/gone\">x</a>" +
-                    " <a href=\"http://other.invalid/page\">other</a>";
+                    " <a href=\"" + site.Address.Replace("127.0.0.1", "localhost") + "other\">another host</a>";
                 site.Pages["/contact"] = "Contact 8123456789 <a href=\"/\">home</a> <a href=\"/deeper\">deeper</a>";
                 site.Pages["/deeper"] = "Deeper 7012345678";
+                site.Pages["/other"] = "Other 6012345678";
 
                 Extract(site.Address);
 
@@ -198,6 +199,7 @@ namespace MobileExtractorPro.Tests
                 Address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
                 probe.Stop();
                 listener.Prefixes.Add(Address);
+                listener.Prefixes.Add(Address.Replace("127.0.0.1", "localhost"));
                 listener.Start();
                 new Thread(Serve) { IsBackground = true }.Start();
             }
