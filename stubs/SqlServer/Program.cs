@@ -219,7 +219,7 @@ namespace SqlServer
                 string value = ReadValue(r);
                 values.Add(value);
                 if (values.Count > 2)
-                    parameters[name] = value;
+                    parameters[name.TrimStart('@')] = value;
             }
             if (proc != "sp_executesql" || values.Count < 1)
                 return Concat(Error(new SqlError(2812, "Could not find stored procedure '" + proc + "'.")), Done(0xFE, doneError, 0, 0));
@@ -311,7 +311,7 @@ namespace SqlServer
             {
                 Dictionary<string, string> databases = Databases();
                 string name = Name(m.Groups[1].Value);
-                if (Exists(name))
+                if (databases.ContainsKey(name) || name.Equals("master", StringComparison.OrdinalIgnoreCase))
                     throw new SqlError(1801, "Database '" + name + "' already exists. Choose a different database name.");
                 if (File.Exists(m.Groups[2].Value))
                     throw new SqlError(5170, "Cannot create file '" + m.Groups[2].Value + "' because it already exists.");
@@ -414,9 +414,8 @@ namespace SqlServer
         static string DatabaseFile(string name)
         {
             string file;
-            if (!Exists(name))
+            if (!Databases().TryGetValue(name, out file) && !name.Equals("master", StringComparison.OrdinalIgnoreCase))
                 throw new SqlError(911, "Database '" + name + "' does not exist. Make sure that the name is entered correctly.");
-            Databases().TryGetValue(name, out file);
             return file;
         }
 
@@ -453,9 +452,10 @@ namespace SqlServer
         {
             if (literal.StartsWith("@"))
             {
-                if (!parameters.ContainsKey(literal.Substring(1)) && !parameters.ContainsKey(literal))
+                string value;
+                if (!parameters.TryGetValue(literal.Substring(1), out value))
                     throw new SqlError(137, "Must declare the scalar variable \"" + literal + "\".");
-                return parameters.ContainsKey(literal) ? parameters[literal] : parameters[literal.Substring(1)];
+                return value;
             }
             return Regex.Replace(literal, @"^N?'(.*)'$", "$1", RegexOptions.Singleline).Replace("''", "'");
         }
