@@ -120,6 +120,19 @@ namespace MobileExtractorPro.Tests
         }
 
         [Test]
+        public void ExportFailure_IsShown()
+        {
+            Open("tpFromText", "ucFromRow");
+            Directory.CreateDirectory(Path.GetDirectoryName(Ui.OutputFolder));
+            File.WriteAllText(Ui.OutputFolder, "a file where the output folder goes");
+
+            List<string> messages = Extract("9876543210");
+
+            Assert.That(messages, Has.Count.EqualTo(1).And.None.EqualTo("Data exported successfully."));
+            Assert.That(messages[0], Does.StartWith("Data could not be exported."));
+        }
+
+        [Test]
         public void CopyThenReset()
         {
             Open("tpFromText", "ucFromRow");

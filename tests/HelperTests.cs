@@ -37,11 +37,20 @@ namespace MobileExtractorPro.Tests
             table.Rows.Add("6123456789", "two\nlines");
             string file = Path.GetTempFileName();
 
-            CSVMethod.CSVExport(file, table);
+            Assert.That(CSVMethod.CSVExport(file, table), Is.True);
 
             string n = Environment.NewLine;
             Assert.That(File.ReadAllText(file), Is.EqualTo("Mobile,Note" + n + "9876543210,plain" + n + "8123456789,\"a, b\"" + n +
                 "7012345678,\"say \"\"hi\"\"\"" + n + "6123456789,\"two\nlines\"" + n));
+        }
+
+        [Test]
+        public void CSVExport_SaysWhenTheFileIsNotWritten()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Mobile");
+
+            Assert.That(CSVMethod.CSVExport(Path.Combine(Path.GetTempPath(), "no-such-folder", "out.csv"), table), Is.False);
         }
 
         [Test]

@@ -87,7 +87,7 @@ namespace MobileExtractorPro
             {
                 DirectoryInfo dInfo = new DirectoryInfo(fullPath);
                 DirectorySecurity dSecurity = dInfo.GetAccessControl();
-                dSecurity.AddAccessRule(new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null), FileSystemRights.FullControl, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow));
+                dSecurity.AddAccessRule(new FileSystemAccessRule(WindowsIdentity.GetCurrent().User, FileSystemRights.FullControl, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow));
                 dInfo.SetAccessControl(dSecurity);
             }
             catch { }
@@ -351,7 +351,7 @@ namespace MobileExtractorPro
     public static class CSVMethod
     {
 
-        public static void CSVExport(string folderPath, DataTable dtExcel)
+        public static bool CSVExport(string folderPath, DataTable dtExcel)
         {
             try
             {
@@ -371,8 +371,9 @@ namespace MobileExtractorPro
                 }
 
                 File.WriteAllText(folderPath, Convert.ToString(csvContent));
+                return true;
             }
-            catch { }
+            catch { return false; }
         }
 
         public static string CsvEscape(this string value)

@@ -152,14 +152,18 @@ namespace MobileExtractorPro
                 if (!string.IsNullOrEmpty(txtMobileNoOutput.Text))
                 {
                     // The folder path is joined to the file name with no separator added, so it
-                    // must already end in one. The name adds day, short month name and 12-hour
-                    // time down to the second.
-                    System.IO.File.WriteAllText(strPath + "MobileNo" + DateTime.Now.ToString("ddMMM_hhmmss") + ".csv", txtMobileNoOutput.Text);
+                    // must already end in one. The name adds day, short month name, year and
+                    // 24-hour time down to the second.
+                    System.IO.File.WriteAllText(strPath + "MobileNo" + DateTime.Now.ToString("ddMMMyyyy_HHmmss") + ".csv", txtMobileNoOutput.Text);
                     MetroMessageBox.Show(this, "Data exported successfully.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     // The folder opens only when the output holds more than whitespace.
                     if (!string.IsNullOrEmpty(txtMobileNoOutput.Text.Trim()))
                         Process.Start(fo.GetFilePath("ExcelFolderPath"));
                 }
+            }
+            catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException)
+            {
+                MetroMessageBox.Show(this, "Data could not be exported. " + ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch
             {
