@@ -61,7 +61,7 @@ namespace MobileExtractorPro.Tests
             List<string> messages = Extract("Ravi +91 98765-43210\nShop: 07654321098, office (812) 345-6789\nRavi again 9876543210");
 
             Assert.That(Output, Is.EqualTo("9876543210,7654321098,8123456789"));
-            Assert.That(Ui.Get<Label>(control, "lblEmailId").Text, Is.EqualTo("Mobile Nos: 3"));
+            Assert.That(Ui.Get<Label>(control, "lblMobileCount").Text, Is.EqualTo("Mobile Nos: 3"));
             Assert.That(messages, Is.EqualTo(new[] { "Data exported successfully." }));
             string[] files = Directory.GetFiles(Ui.OutputFolder, "MobileNo*.csv");
             Assert.That(files.Select(File.ReadAllText), Is.EqualTo(new[] { Output }));
@@ -145,7 +145,7 @@ namespace MobileExtractorPro.Tests
             Assert.That(new[] { "txtInput", "txtMobileNoOutput" }.Select(t => Ui.Get<TextBox>(control, t).Text), Is.All.Empty);
             Assert.That(Ui.Get<TextBox>(control, "txtInput").Enabled && Ui.Get<Button>(control, "mBtnStart").Enabled);
             Assert.That(Ui.Get<ComboBox>(control, "cmbSeprator").SelectedIndex, Is.EqualTo(0));
-            Assert.That(Ui.Get<Label>(control, "lblEmailId").Text, Is.EqualTo("Mobile No: 0"));
+            Assert.That(Ui.Get<Label>(control, "lblMobileCount").Text, Is.EqualTo("Mobile No: 0"));
         }
 
         [Test]

@@ -51,7 +51,7 @@ namespace MobileExtractorPro.Tests
             Assert.That(Ui.Get<TabPage>(window, "tpFromUrl").Controls["ucFromURLEmail"], Is.InstanceOf<ucFromURLEmail>());
             Assert.That(window.metroStyleManager1.Theme, Is.EqualTo(MetroThemeStyle.Dark));
             Assert.That(window.metroStyleManager1.Style, Is.EqualTo((MetroColorStyle)3));
-            string[] labels = { "lblReseller", "lblContactNo", "lblEmailIdRes", "lblOwener", "lblContactNoOw", "lblEmailIdOw" };
+            string[] labels = { "lblReseller", "lblContactNoRes", "lblEmailIdRes", "lblOwener", "lblContactNoOw", "lblEmailIdOw" };
             Assert.That(System.Array.ConvertAll(labels, l => Ui.Get<Label>(window, l).Text),
                 Is.EqualTo(new[] { "Reseller Ltd", "98450 11111", "reseller@example.com", "Owner Ltd", "98450 22222", "owner@example.com" }));
         }

@@ -50,7 +50,7 @@ namespace MobileExtractorPro
             this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
             this.metroPanel3 = new MetroFramework.Controls.MetroPanel();
             this.lblReseller = new MetroFramework.Controls.MetroLabel();
-            this.lblContactNo = new MetroFramework.Controls.MetroLabel();
+            this.lblContactNoRes = new MetroFramework.Controls.MetroLabel();
             this.metroLabel1 = new MetroFramework.Controls.MetroLabel();
             this.metroLabel2 = new MetroFramework.Controls.MetroLabel();
             this.lblEmailIdRes = new MetroFramework.Controls.MetroLabel();
@@ -284,7 +284,7 @@ namespace MobileExtractorPro
             this.metroPanel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.metroPanel1.Controls.Add(this.metroPanel3);
             this.metroPanel1.Controls.Add(this.lblReseller);
-            this.metroPanel1.Controls.Add(this.lblContactNo);
+            this.metroPanel1.Controls.Add(this.lblContactNoRes);
             this.metroPanel1.Controls.Add(this.metroLabel1);
             this.metroPanel1.Controls.Add(this.metroLabel2);
             this.metroPanel1.Controls.Add(this.lblEmailIdRes);
@@ -326,15 +326,15 @@ namespace MobileExtractorPro
             this.lblReseller.Text = "lblReseller";
             this.lblReseller.UseStyleColors = true;
             // 
-            // lblContactNo
+            // lblContactNoRes
             // 
-            this.lblContactNo.AutoSize = true;
-            this.lblContactNo.Location = new System.Drawing.Point(111, 56);
-            this.lblContactNo.Name = "lblContactNo";
-            this.lblContactNo.Size = new System.Drawing.Size(106, 19);
-            this.lblContactNo.TabIndex = 45;
-            this.lblContactNo.Text = "lblContactNoRes";
-            this.lblContactNo.UseStyleColors = true;
+            this.lblContactNoRes.AutoSize = true;
+            this.lblContactNoRes.Location = new System.Drawing.Point(111, 56);
+            this.lblContactNoRes.Name = "lblContactNoRes";
+            this.lblContactNoRes.Size = new System.Drawing.Size(106, 19);
+            this.lblContactNoRes.TabIndex = 45;
+            this.lblContactNoRes.Text = "lblContactNoRes";
+            this.lblContactNoRes.UseStyleColors = true;
             // 
             // metroLabel1
             // 
@@ -376,8 +376,8 @@ namespace MobileExtractorPro
             this.Name = "frmMobileExtractorPro";
             this.Padding = new System.Windows.Forms.Padding(10, 60, 10, 10);
             this.Text = "Mobile No. Extractor Pro";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmEmailExtractor_FormClosing);
-            this.Load += new System.EventHandler(this.frmEmailExtractor_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMobileExtractorPro_FormClosing);
+            this.Load += new System.EventHandler(this.frmMobileExtractorPro_Load);
             ((System.ComponentModel.ISupportInitialize)(this.metroStyleManager1)).EndInit();
             this.metroTabControl1.ResumeLayout(false);
             this.tpAssistance.ResumeLayout(false);
@@ -410,7 +410,7 @@ namespace MobileExtractorPro
         private MetroFramework.Controls.MetroPanel metroPanel1;
         private MetroFramework.Controls.MetroPanel metroPanel3;
         private MetroFramework.Controls.MetroLabel lblReseller;
-        private MetroFramework.Controls.MetroLabel lblContactNo;
+        private MetroFramework.Controls.MetroLabel lblContactNoRes;
         private MetroFramework.Controls.MetroLabel metroLabel1;
         private MetroFramework.Controls.MetroLabel metroLabel2;
         private MetroFramework.Controls.MetroLabel lblEmailIdRes;

@@ -57,7 +57,7 @@ namespace MobileExtractorPro
         #endregion
 
         #region event
-        private void frmEmailExtractor_Load(object sender, EventArgs e)
+        private void frmMobileExtractorPro_Load(object sender, EventArgs e)
         {
             // Registers the form that is actually shown, so Instance returns it instead of
             // building a second window.
@@ -112,7 +112,7 @@ namespace MobileExtractorPro
                 // that label with its designer text.
                 try
                 {
-                    lblContactNo.Text = obj_DAL_DataAccess.Decrypt(xelement.Element("ColH").Value.ToString());
+                    lblContactNoRes.Text = obj_DAL_DataAccess.Decrypt(xelement.Element("ColH").Value.ToString());
                 }
                 catch { }
                 try
@@ -144,7 +144,7 @@ namespace MobileExtractorPro
             catch { }
         }
 
-        private void frmEmailExtractor_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmMobileExtractorPro_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing this form ends the whole application.
             // Application.Exit raises FormClosing again; Mono has no guard against that, so the

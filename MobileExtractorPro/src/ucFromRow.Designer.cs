@@ -29,7 +29,7 @@ namespace MobileExtractorPro
             this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
             this.txtMobileNoOutput = new MetroFramework.Controls.MetroTextBox();
             this.txtInput = new MetroFramework.Controls.MetroTextBox();
-            this.lblEmailId = new MetroFramework.Controls.MetroLabel();
+            this.lblMobileCount = new MetroFramework.Controls.MetroLabel();
             ((System.ComponentModel.ISupportInitialize)(this.metroStyleManager1)).BeginInit();
             this.metroPanel1.SuspendLayout();
             this.SuspendLayout();
@@ -204,15 +204,15 @@ namespace MobileExtractorPro
             this.txtInput.WaterMarkColor = System.Drawing.Color.FromArgb(((int)(((byte)(109)))), ((int)(((byte)(109)))), ((int)(((byte)(109)))));
             this.txtInput.WaterMarkFont = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Pixel);
             // 
-            // lblEmailId
+            // lblMobileCount
             // 
-            this.lblEmailId.AutoSize = true;
-            this.lblEmailId.Location = new System.Drawing.Point(413, 13);
-            this.lblEmailId.Name = "lblEmailId";
-            this.lblEmailId.Size = new System.Drawing.Size(72, 19);
-            this.lblEmailId.TabIndex = 57;
-            this.lblEmailId.Text = "Mobile No";
-            this.lblEmailId.UseStyleColors = true;
+            this.lblMobileCount.AutoSize = true;
+            this.lblMobileCount.Location = new System.Drawing.Point(413, 13);
+            this.lblMobileCount.Name = "lblMobileCount";
+            this.lblMobileCount.Size = new System.Drawing.Size(72, 19);
+            this.lblMobileCount.TabIndex = 57;
+            this.lblMobileCount.Text = "Mobile No";
+            this.lblMobileCount.UseStyleColors = true;
             // 
             // ucFromRow
             // 
@@ -223,7 +223,7 @@ namespace MobileExtractorPro
             this.Controls.Add(this.metroPanel1);
             this.Controls.Add(this.txtMobileNoOutput);
             this.Controls.Add(this.txtInput);
-            this.Controls.Add(this.lblEmailId);
+            this.Controls.Add(this.lblMobileCount);
             this.Name = "ucFromRow";
             this.Padding = new System.Windows.Forms.Padding(10);
             this.Size = new System.Drawing.Size(818, 439);
@@ -249,6 +249,6 @@ namespace MobileExtractorPro
         private MetroFramework.Controls.MetroPanel metroPanel1;
         private MetroFramework.Controls.MetroTextBox txtMobileNoOutput;
         protected MetroFramework.Controls.MetroTextBox txtInput;
-        private MetroFramework.Controls.MetroLabel lblEmailId;
+        private MetroFramework.Controls.MetroLabel lblMobileCount;
     }
 }

@@ -106,7 +106,7 @@ namespace MobileExtractorPro
             string strSeprator = Convert.ToString(cmbSeprator.SelectedValue);
             try
             {
-                lblEmailId.Text = "Mobile Nos: " + Convert.ToString(lstMobiles.Count);
+                lblMobileCount.Text = "Mobile Nos: " + Convert.ToString(lstMobiles.Count);
             }
             catch
             {
@@ -177,7 +177,7 @@ namespace MobileExtractorPro
             cmbSeprator.DataSource = GetSep();
             cmbSeprator.SelectedIndex = 0;
             chkRemoveDuplicate.Checked = true;
-            lblEmailId.Text = "Mobile No: 0";
+            lblMobileCount.Text = "Mobile No: 0";
             txtInput.Text = string.Empty;
             txtMobileNoOutput.Text = string.Empty;
             try
@@ -248,7 +248,7 @@ namespace MobileExtractorPro
             // Disables Extract until Reset, so numbers from a second run can't pile onto the first
             // run's list.
             ResetCtrl(false);
-            lblEmailId.Text = "Processing, please wait";
+            lblMobileCount.Text = "Processing, please wait";
             ExtractMobile();
             Seprator();
         }
