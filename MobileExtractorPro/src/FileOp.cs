@@ -359,18 +359,17 @@ namespace MobileExtractorPro
                 var csvContent = new StringBuilder();
 
                 // Write all headers 
-                var headers = dtExcel.Columns.Cast<DataColumn>().Select(column => (column.ColumnName));
+                var headers = dtExcel.Columns.Cast<DataColumn>().Select(column => column.ColumnName);
                 csvContent.AppendLine(string.Join(",", headers));
 
                 // Loop through each data row
-                foreach (var @object in dtExcel.Rows)
+                foreach (DataRow row in dtExcel.Rows)
                 {
-                    var fields = ((DataRow)@object)
-                        .ItemArray.Select(field => CsvEscape(field.ToString()));
+                    var fields = row.ItemArray.Select(field => CsvEscape(field.ToString()));
                     csvContent.AppendLine(string.Join(",", fields));
                 }
 
-                File.WriteAllText(folderPath, Convert.ToString(csvContent));
+                File.WriteAllText(folderPath, csvContent.ToString());
                 return true;
             }
             catch { return false; }

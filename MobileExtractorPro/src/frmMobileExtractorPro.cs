@@ -112,32 +112,32 @@ namespace MobileExtractorPro
                 // that label with its designer text.
                 try
                 {
-                    lblContactNoRes.Text = obj_DAL_DataAccess.Decrypt(xelement.Element("ColH").Value.ToString());
+                    lblContactNoRes.Text = obj_DAL_DataAccess.Decrypt(xelement.Element("ColH").Value);
                 }
                 catch { }
                 try
                 {
-                    lblContactNoOw.Text = obj_DAL_DataAccess.Decrypt(xelement.Element("ColK").Value.ToString());
+                    lblContactNoOw.Text = obj_DAL_DataAccess.Decrypt(xelement.Element("ColK").Value);
                 }
                 catch { }
                 try
                 {
-                    lblEmailIdOw.Text = obj_DAL_DataAccess.Decrypt(xelement.Element("ColL").Value.ToString());
+                    lblEmailIdOw.Text = obj_DAL_DataAccess.Decrypt(xelement.Element("ColL").Value);
                 }
                 catch { }
                 try
                 {
-                    lblEmailIdRes.Text = obj_DAL_DataAccess.Decrypt(xelement.Element("ColI").Value.ToString());
+                    lblEmailIdRes.Text = obj_DAL_DataAccess.Decrypt(xelement.Element("ColI").Value);
                 }
                 catch { }
                 try
                 {
-                    lblOwener.Text = obj_DAL_DataAccess.Decrypt(xelement.Element("ColJ").Value.ToString());
+                    lblOwener.Text = obj_DAL_DataAccess.Decrypt(xelement.Element("ColJ").Value);
                 }
                 catch { }
                 try
                 {
-                    lblReseller.Text = obj_DAL_DataAccess.Decrypt(xelement.Element("ColG").Value.ToString());
+                    lblReseller.Text = obj_DAL_DataAccess.Decrypt(xelement.Element("ColG").Value);
                 }
                 catch { }
             }
